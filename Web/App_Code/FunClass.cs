@@ -652,7 +652,11 @@ public class FunClass
             OpenInThisWindow = 1,
             Back = 2,
             CloseWindow = 3,
-            Nothing = 4
+            Nothing = 4,
+            Right = OpenInThisWindow,
+            Error = OpenInThisWindow,
+            error = OpenInThisWindow,
+            Blue = OpenInThisWindow
         }
     }
     #region 获取地方IP地址,IP

@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Mono.Data.Sqlite;
+using Xunit;
+
+/// <summary>
+/// A copy of Web/ started as start.sh starts it, on free ports with its own fresh database.
+/// </summary>
+public class Site : IDisposable
+{
+	public static readonly string Root = FindRoot();
+	public readonly string Web;
+	public readonly string BaseUrl;
+	private readonly Process mProcess;
+
+	public Site()
+	{
+		Web = Path.Combine(Path.GetTempPath(), "site-" + Guid.NewGuid().ToString("N"));
+		Copy(Path.Combine(Root, "Web"), Web);
+		int port = FreePort();
+		BaseUrl = "http://127.0.0.1:" + port + "/";
+		ProcessStartInfo info = new ProcessStartInfo("bash", "start.sh");
+		info.WorkingDirectory = Root;
+		info.UseShellExecute = false;
+		info.EnvironmentVariables["WEB_DIR"] = Web;
+		info.EnvironmentVariables["RUN_DIR"] = Web + ".run";
+		info.EnvironmentVariables["PORT"] = port.ToString();
+		info.EnvironmentVariables["FCGI_PORT"] = FreePort().ToString();
+		mProcess = Process.Start(info);
+		for (int i = 0; i < 120; i++)
+		{
+			try
+			{
+				using (TcpClient client = new TcpClient("127.0.0.1", port)) return;
+			}
+			catch (SocketException) { Thread.Sleep(500); }
+		}
+		throw new Exception("the site did not start");
+	}
+
+	private static string FindRoot()
+	{
+		string dir = AppDomain.CurrentDomain.BaseDirectory;
+		while (!File.Exists(Path.Combine(dir, "start.sh"))) dir = Path.GetDirectoryName(dir);
+		return dir;
+	}
+
+	private static void Copy(string from, string to)
+	{
+		Directory.CreateDirectory(to);
+		foreach (string file in Directory.GetFiles(from))
+			if (!file.EndsWith(".mdb")) File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+		foreach (string dir in Directory.GetDirectories(from))
+			Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
+	}
+
+	private static int FreePort()
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		return port;
+	}
+
+	/// <summary>Runs SQL on the site's own database and returns the first column of the first row.</summary>
+	public object Sql(string sql, params object[] values)
+	{
+		using (SqliteConnection conn = new SqliteConnection("Data Source=" + Path.Combine(Web, "App_Data/MyData.mdb")))
+		{
+			conn.Open();
+			SqliteCommand cmd = new SqliteCommand(sql, conn);
+			for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
+			return cmd.ExecuteScalar();
+		}
+	}
+
+	public void Dispose()
+	{
+		Process.Start("kill", "-TERM " + mProcess.Id).WaitForExit();
+		mProcess.WaitForExit(20000);
+	}
+}
+
+[CollectionDefinition("site")]
+public class SiteCollection : ICollectionFixture<Site> { }
+
+/// <summary>
+/// A browser: keeps cookies, follows redirects and posts a page's form back with its hidden fields.
+/// </summary>
+public class Browser
+{
+	private readonly Site mSite;
+	private readonly HttpClient mClient;
+	public Uri Url;
+	public string Html;
+
+	public Browser(Site site)
+	{
+		mSite = site;
+		HttpClientHandler handler = new HttpClientHandler();
+		handler.CookieContainer = new CookieContainer();
+		mClient = new HttpClient(handler);
+		mClient.Timeout = TimeSpan.FromMinutes(3);
+	}
+
+	public string Get(string path)
+	{
+		return Read(mClient.GetAsync(new Uri(new Uri(mSite.BaseUrl), path)).Result);
+	}
+
+	/// <summary>Posts the current page's form: its hidden fields, then the given name, value pairs.</summary>
+	public string Post(params string[] fields)
+	{
+		return Read(mClient.PostAsync(Action(), new FormUrlEncodedContent(Form(fields))).Result);
+	}
+
+	/// <summary>As Post, with a file in the named file input.</summary>
+	public string Post(string fileField, string fileName, byte[] file, params string[] fields)
+	{
+		MultipartFormDataContent content = new MultipartFormDataContent();
+		foreach (KeyValuePair<string, string> pair in Form(fields)) content.Add(new StringContent(pair.Value), pair.Key);
+		content.Add(new ByteArrayContent(file), fileField, fileName);
+		return Read(mClient.PostAsync(Action(), content).Result);
+	}
+
+	private Uri Action()
+	{
+		Match action = Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"");
+		return new Uri(Url, WebUtility.HtmlDecode(action.Groups[1].Value));
+	}
+
+	private Dictionary<string, string> Form(string[] fields)
+	{
+		Dictionary<string, string> form = new Dictionary<string, string>();
+		foreach (Match m in Regex.Matches(Html, "<input type=\"hidden\" name=\"([^\"]*)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+			form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+		for (int i = 0; i + 1 < fields.Length; i += 2) form[fields[i]] = fields[i + 1];
+		return form;
+	}
+
+	private string Read(HttpResponseMessage response)
+	{
+		Url = response.RequestMessage.RequestUri;
+		Html = response.Content.ReadAsStringAsync().Result;
+		return Html;
+	}
+
+	/// <summary>Signs in at SelriVio/Admin_Login.aspx; the verification code is left empty.</summary>
+	public string SignIn(string user, string password)
+	{
+		Get("SelriVio/Admin_Login.aspx");
+		return Post("username", user, "password", password, "code", "", "bt_OK.x", "5", "bt_OK.y", "5");
+	}
+}
