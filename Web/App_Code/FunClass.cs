@@ -206,6 +206,7 @@ public class FunClass
             pds.DataSource = table.DefaultView;
             pds.AllowPaging = true;
             pds.PageSize = pagesize;//设置每页显示的记录数
+            currentPage = currentPage.Replace(".aspx", "");//strPage的链接以N.aspx结尾
             if (currentPage != "")
             {
                 if (IsNumber(currentPage))
