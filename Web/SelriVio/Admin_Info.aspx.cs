@@ -169,6 +169,7 @@ public partial class SelriVio_Admin_Info : System.Web.UI.Page
 
             if (Biz.Items.Tables[0].Rows.Count > 0)
             {
+                txttitle.Text = Biz.Items.Tables[0].Rows[0]["Title"].ToString();
                 content.Value = Biz.Items.Tables[0].Rows[0]["Content"].ToString();
                 BindDDL(Biz.Items.Tables[0].Rows[0]["SourceID"].ToString());
             }
@@ -193,6 +194,7 @@ public partial class SelriVio_Admin_Info : System.Web.UI.Page
             Biz.Items.Click = 0;
             Biz.Items.Source = int.Parse(ddlSource.Text.ToString());
             Biz.Items.Title = txttitle.Text.Trim();
+            Biz.Items.Times = DateTime.Now;
 
             Biz.connectionType = false;
             Biz.RunBusiness(true);
@@ -218,6 +220,7 @@ public partial class SelriVio_Admin_Info : System.Web.UI.Page
             Biz.Items.Content = content.Value.ToString();
             Biz.Items.Source = int.Parse(ddlSource.Text.ToString());
             Biz.Items.Title = txttitle.Text.Trim();
+            Biz.Items.Times = DateTime.Now;
 
             Biz.connectionType = false;
             Biz.RunBusiness(true);
