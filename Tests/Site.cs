@@ -130,7 +130,9 @@ public class Browser
 	{
 		MultipartFormDataContent content = new MultipartFormDataContent();
 		foreach (KeyValuePair<string, string> pair in Form(fields)) content.Add(new StringContent(pair.Value), pair.Key);
-		content.Add(new ByteArrayContent(file), fileField, fileName);
+		ByteArrayContent part = new ByteArrayContent(file);
+		part.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue(fileName.EndsWith(".gif") ? "image/gif" : "application/octet-stream");
+		content.Add(part, fileField, fileName);
 		return Send(Action(), content);
 	}
 
