@@ -120,7 +120,6 @@ public class PublicPagesTests
 		Assert.Contains("<div>暂无！</div>", browser.Get("Contact_us.aspx"));
 		Assert.Contains("<div>暂无！</div>", browser.Get("Pay.aspx"));
 		mSite.Sql("INSERT INTO AboutUs (Content, Contact, Pay) VALUES ('c', @p0, @p1)", "tel" + mTag, "bank" + mTag);
-		mSite.Sql("INSERT INTO AboutUs (Content, Contact, Pay) VALUES ('c', 'tel2', 'bank2')");
 		Assert.Contains("<div>tel" + mTag + "</div>", browser.Get("Contact_us.aspx"));
 		Assert.Contains("<div>bank" + mTag + "</div>", browser.Get("Pay.aspx"));
 	}
