@@ -103,7 +103,7 @@ public partial class SelriVio_Admin_Mail : System.Web.UI.Page
     /// <param name="MessageSubject">标题</param>
     /// <param name="MessageBody">内容</param>
     /// <param name="priority">邮件优先级</param>
-    /// <param name="fileurl">附件地址</param>
+    /// <param name="fileurl">附件名（内容取自上传的文件）</param>
     /// <returns></returns>
     public bool Send(MailAddress MessageFrom, string MessagePass, string MessageTo, string MessageSubject, string MessageBody, int priority, string fileurl)
     {
@@ -133,10 +133,8 @@ public partial class SelriVio_Admin_Mail : System.Web.UI.Page
             }
             //检查是否存在附件
             if (fileurl != "")
-                message.Attachments.Add(new System.Net.Mail.Attachment(fileurl));//添加附件
+                message.Attachments.Add(new System.Net.Mail.Attachment(FileUpload1.PostedFile.InputStream, fileurl));//添加附件
            SmtpClient client = new SmtpClient();
-           client.Host = "smtp.sina.com";
-           client.Port = 25;
            client.Credentials = new System.Net.NetworkCredential(MessageFrom.ToString(), MessagePass);
            client.Send(message);
             flag = true;
