@@ -18,6 +18,8 @@ public class Site : IDisposable
 	public static readonly string Root = FindRoot();
 	public readonly string Web;
 	public readonly string BaseUrl;
+	/// <summary>start.sh's RUN_DIR: its logs, among them the mail stand-in's mail.log.</summary>
+	public readonly string RunDir;
 	private readonly Process mProcess;
 
 	public Site()
@@ -30,7 +32,8 @@ public class Site : IDisposable
 		info.WorkingDirectory = Root;
 		info.UseShellExecute = false;
 		info.EnvironmentVariables["WEB_DIR"] = Web;
-		info.EnvironmentVariables["RUN_DIR"] = Web + ".run";
+		info.EnvironmentVariables["RUN_DIR"] = RunDir = Web + ".run";
+		info.EnvironmentVariables["SMTP_PORT"] = FreePort().ToString();
 		info.EnvironmentVariables["PORT"] = port.ToString();
 		info.EnvironmentVariables["FCGI_PORT"] = FreePort().ToString();
 		mProcess = Process.Start(info);
@@ -99,6 +102,7 @@ public class Browser
 {
 	private readonly Site mSite;
 	private readonly HttpClient mClient;
+	private readonly Dictionary<string, string> mCookies = new Dictionary<string, string>();
 	public Uri Url;
 	public string Html;
 
@@ -106,20 +110,22 @@ public class Browser
 	{
 		mSite = site;
 		HttpClientHandler handler = new HttpClientHandler();
-		handler.CookieContainer = new CookieContainer();
+		handler.UseCookies = false;
+		handler.AllowAutoRedirect = false;
 		mClient = new HttpClient(handler);
 		mClient.Timeout = TimeSpan.FromMinutes(3);
+		mClient.DefaultRequestHeaders.TryAddWithoutValidation("User-Agent", "Mozilla/5.0 (X11; Linux x86_64) Chrome/131.0 Safari/537.36");
 	}
 
 	public string Get(string path)
 	{
-		return Read(mClient.GetAsync(new Uri(new Uri(mSite.BaseUrl), path)).Result);
+		return Send(new Uri(new Uri(mSite.BaseUrl), path), null);
 	}
 
 	/// <summary>Posts the current page's form: its hidden fields, then the given name, value pairs.</summary>
 	public string Post(params string[] fields)
 	{
-		return Read(mClient.PostAsync(Action(), new FormUrlEncodedContent(Form(fields))).Result);
+		return Send(Action(), new FormUrlEncodedContent(Form(fields)));
 	}
 
 	/// <summary>As Post, with a file in the named file input.</summary>
@@ -128,7 +134,7 @@ public class Browser
 		MultipartFormDataContent content = new MultipartFormDataContent();
 		foreach (KeyValuePair<string, string> pair in Form(fields)) content.Add(new StringContent(pair.Value), pair.Key);
 		content.Add(new ByteArrayContent(file), fileField, fileName);
-		return Read(mClient.PostAsync(Action(), content).Result);
+		return Send(Action(), content);
 	}
 
 	private Uri Action()
@@ -146,11 +152,39 @@ public class Browser
 		return form;
 	}
 
-	private string Read(HttpResponseMessage response)
+	/// <summary>
+	/// Sends the request with this browser's cookies, keeps the cookies each response sets (an empty
+	/// one too, as browsers do; an expired one is dropped) and follows redirects.
+	/// </summary>
+	private string Send(Uri uri, HttpContent content)
 	{
-		Url = response.RequestMessage.RequestUri;
-		Html = response.Content.ReadAsStringAsync().Result;
-		return Html;
+		while (true)
+		{
+			HttpRequestMessage request = new HttpRequestMessage(content == null ? HttpMethod.Get : HttpMethod.Post, uri);
+			request.Content = content;
+			List<string> cookies = new List<string>();
+			// a browser sends a cookie's UTF-8 bytes as they came; this client sends ASCII only, so it escapes them
+			foreach (KeyValuePair<string, string> cookie in mCookies)
+				cookies.Add(cookie.Key + "=" + Regex.Replace(cookie.Value, "[^\\x00-\\x7f]", c => "%" + ((int)c.Value[0]).ToString("X2")));
+			request.Headers.TryAddWithoutValidation("Cookie", string.Join("; ", cookies));
+			HttpResponseMessage response = mClient.SendAsync(request).Result;
+			IEnumerable<string> set;
+			if (response.Headers.TryGetValues("Set-Cookie", out set))
+				foreach (string cookie in set)
+				{
+					Match m = Regex.Match(cookie, "^([^=]*)=([^;]*)(?:.*expires=([^;]*))?");
+					if (m.Groups[3].Success && DateTime.Parse(m.Groups[3].Value).ToUniversalTime() < DateTime.UtcNow) mCookies.Remove(m.Groups[1].Value);
+					else mCookies[m.Groups[1].Value] = m.Groups[2].Value;
+				}
+			if ((int)response.StatusCode / 100 != 3)
+			{
+				Url = uri;
+				Html = response.Content.ReadAsStringAsync().Result;
+				return Html;
+			}
+			uri = new Uri(uri, response.Headers.Location);
+			content = null;
+		}
 	}
 
 	/// <summary>Signs in at SelriVio/Admin_Login.aspx; the verification code is left empty.</summary>
