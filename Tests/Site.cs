@@ -18,6 +18,8 @@ public class Site : IDisposable
 	public static readonly string Root = FindRoot();
 	public readonly string Web;
 	public readonly string BaseUrl;
+	/// <summary>start.sh's RUN_DIR: its logs, among them the mail stand-in's mail.log.</summary>
+	public readonly string RunDir;
 	private readonly Process mProcess;
 
 	public Site()
@@ -30,7 +32,8 @@ public class Site : IDisposable
 		info.WorkingDirectory = Root;
 		info.UseShellExecute = false;
 		info.EnvironmentVariables["WEB_DIR"] = Web;
-		info.EnvironmentVariables["RUN_DIR"] = Web + ".run";
+		info.EnvironmentVariables["RUN_DIR"] = RunDir = Web + ".run";
+		info.EnvironmentVariables["SMTP_PORT"] = FreePort().ToString();
 		info.EnvironmentVariables["PORT"] = port.ToString();
 		info.EnvironmentVariables["FCGI_PORT"] = FreePort().ToString();
 		mProcess = Process.Start(info);
