@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeFile="Mail.aspx.cs" Inherits="SelriVio_Admin_Mail" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="Mail.aspx.cs" Inherits="SelriVio_Admin_Mail" ValidateRequest="false" %>
 <!DOCTYPE html>
 <html>
 <head runat="server">
