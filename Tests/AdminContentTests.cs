@@ -41,6 +41,8 @@ public class AdminContentTests
 		mBrowser.Post("txtContent", pay, "bt_Save", "保 存");
 		Assert.Equal(1L, Count("SELECT COUNT(*) FROM AboutUs WHERE Contact=@p0 AND Pay=@p1", contact, pay));
 		Assert.Contains(System.Net.WebUtility.HtmlEncode(contact), mBrowser.Get("SelriVio/Admin_AboutUS.aspx?action=contact"));
+		Assert.Contains(contact, mBrowser.Get("Contact_us.aspx"));
+		Assert.Contains(pay, mBrowser.Get("Pay.aspx"));
 	}
 
 	private void SaveConfig(string name, bool yes)
@@ -141,6 +143,7 @@ public class AdminContentTests
 		Assert.Contains("value=\"" + file + "\" name=\"files\"", mBrowser.Html);
 		mBrowser.Post("customer", "d" + mKey, "tools", "t", "url", "u", "files", file, "x_file", thumb, "bt_OK", "保 存");
 		Assert.Equal(thumb, mSite.Sql("SELECT X_FileUrl FROM SuccCase WHERE Sn=@p0 AND customer=@p1", sn, "d" + mKey));
+		Assert.Contains("d" + mKey, mBrowser.Get("casePage" + mSite.Sql("SELECT (COUNT(*) + 5) / 6 FROM SuccCase WHERE Sn<=@p0", sn) + ".aspx"));
 		System.Threading.Thread.Sleep(1100);
 		mBrowser.Get("SelriVio/Admin_Case.aspx?action=edit&sn=" + sn);
 		mBrowser.Post("FileUpload1", "b.gif", gif, "customer", "d" + mKey, "tools", "t", "url", "u", "files", file, "x_file", thumb, "bt_OK", "保 存");
