@@ -16,8 +16,7 @@ public class AdminContentTests
 	public AdminContentTests(Site site)
 	{
 		mSite = site;
-		mBrowser = new Browser(site);
-		mBrowser.SignIn("admin", "admin888");
+		mBrowser = site.SignedIn();
 	}
 
 	private long Count(string sql, params object[] values)

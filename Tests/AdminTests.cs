@@ -14,13 +14,6 @@ public class AdminTests
 		mSite = site;
 	}
 
-	private Browser SignedIn()
-	{
-		Browser browser = new Browser(mSite);
-		browser.SignIn("admin", "admin888");
-		return browser;
-	}
-
 	private void AddAdmin(Browser browser, string name, string password, bool super)
 	{
 		browser.Get("SelriVio/Admin_Admin.aspx?action=add");
@@ -31,7 +24,7 @@ public class AdminTests
 	[Fact]
 	public void SeededAdministratorSignsInToTheFrame()
 	{
-		Browser browser = SignedIn();
+		Browser browser = mSite.SignedIn();
 		Assert.EndsWith("/SelriVio/index.htm", browser.Url.AbsolutePath);
 		Assert.Contains("src=\"LeftTree.aspx\"", browser.Html);
 		Assert.Contains("src=\"Admin_View.aspx\"", browser.Html);
@@ -50,7 +43,7 @@ public class AdminTests
 	[Fact]
 	public void MenuGreetingAndSignOut()
 	{
-		Browser browser = SignedIn();
+		Browser browser = mSite.SignedIn();
 		string menu = browser.Get("SelriVio/LeftTree.aspx");
 		Assert.Contains("admin（超级管理员）", menu);
 		foreach (string link in new[] { "Admin_Admin.aspx?action=editpass&amp;sn=1", "Admin_AboutUS.aspx?action=pay", "Admin_Config.aspx",
@@ -68,7 +61,7 @@ public class AdminTests
 	[Fact]
 	public void AccountsAreAddedEditedAndDeleted()
 	{
-		Browser browser = SignedIn();
+		Browser browser = mSite.SignedIn();
 		AddAdmin(browser, "acct_one", "pw1", false);
 		Assert.Contains("成功添加管理员", browser.Html);
 		AddAdmin(browser, "acct_one", "pw2", false);
@@ -92,7 +85,7 @@ public class AdminTests
 	[Fact]
 	public void ChangedPasswordSignsInAndTheOldOneNoLonger()
 	{
-		Browser browser = SignedIn();
+		Browser browser = mSite.SignedIn();
 		AddAdmin(browser, "acct_pass", "old", false);
 		Browser own = new Browser(mSite);
 		own.SignIn("acct_pass", "old");
@@ -109,7 +102,7 @@ public class AdminTests
 	[Fact]
 	public void NormalAdministratorListsNormalAdministratorsOnly()
 	{
-		Browser browser = SignedIn();
+		Browser browser = mSite.SignedIn();
 		AddAdmin(browser, "acct_normal", "pw", false);
 		Browser normal = new Browser(mSite);
 		normal.SignIn("acct_normal", "pw");
@@ -122,7 +115,7 @@ public class AdminTests
 	[Fact]
 	public void AdminPagerLinkOpensItsPage()
 	{
-		Browser browser = SignedIn();
+		Browser browser = mSite.SignedIn();
 		for (int i = 0; i < 6; i++) AddAdmin(browser, "acct_page" + i, "pw", false);
 		string first = browser.Get("SelriVio/Admin_Admin.aspx?action=mag");
 		Assert.Contains("href=\"Admin_Admin.aspx?action=mag&page=2.aspx\"", first);

@@ -17,20 +17,13 @@ public class AdminToolsTests
 		mSite = site;
 	}
 
-	private Browser SignedIn()
-	{
-		Browser browser = new Browser(mSite);
-		browser.SignIn("admin", "admin888");
-		return browser;
-	}
-
 	[Fact]
 	public void MailGoesToTheStandInWithItsFile()
 	{
 		mSite.Sql("INSERT INTO Config (SiteName) SELECT 'mail test' WHERE NOT EXISTS (SELECT 1 FROM Config)");
 		mSite.Sql("UPDATE Config SET MailServerUserName = @p0 WHERE ID = (SELECT MIN(ID) FROM Config)", "studio@example.com");
 		string key = Guid.NewGuid().ToString("N");
-		Browser browser = SignedIn();
+		Browser browser = mSite.SignedIn();
 		Assert.Contains("studio@example.com", browser.Get("SelriVio/Admin_Mail.aspx"));
 		string html = browser.Post("FileUpload1", "quote.txt", Encoding.ASCII.GetBytes("file " + key),
 			"Email", "client@example.com", "Topic", "Quote " + key, "Mailbody", "Hello", "priority", "RadioButton1", "bt_OK", " 发 送 ");
@@ -48,7 +41,7 @@ public class AdminToolsTests
 	{
 		string file = Path.Combine(mSite.Web, "UploadFiles", "up-" + Guid.NewGuid().ToString("N") + ".txt");
 		File.WriteAllBytes(file, new byte[3000]);
-		string html = SignedIn().Get("SelriVio/Admin_UpFileMag.aspx");
+		string html = mSite.SignedIn().Get("SelriVio/Admin_UpFileMag.aspx");
 		Match row = Regex.Match(html, Path.GetFileName(file) + "</a></td><td[^>]*>2 K</td><td[^>]*>TXT 文件</td>.*?href=(Admin_UpFileMag.aspx\\?url=[^>]*)>");
 		Assert.True(row.Success);
 		new Browser(mSite).Get("SelriVio/" + row.Groups[1].Value);
@@ -60,7 +53,7 @@ public class AdminToolsTests
 	{
 		string name = "bk-" + Guid.NewGuid().ToString("N");
 		mSite.Sql("INSERT INTO Demand (username) VALUES (@p0)", name);
-		Browser browser = SignedIn();
+		Browser browser = mSite.SignedIn();
 		browser.Get("SelriVio/Admin_Data.aspx?action=backup");
 		Assert.Contains("备份文件名无效", browser.Post("bkDBname", "../" + name, "btn_BackUp", "备份数据库"));
 		browser.Get("SelriVio/Admin_Data.aspx?action=backup");
@@ -78,11 +71,11 @@ public class AdminToolsTests
 			+ "INSERT INTO Demand (username, content) SELECT 'compact', hex(randomblob(2000)) FROM n");
 		mSite.Sql("DELETE FROM Demand WHERE username = 'compact'");
 		Assert.NotEqual(0L, mSite.Sql("PRAGMA freelist_count"));
-		Browser browser = SignedIn();
+		Browser browser = mSite.SignedIn();
 		browser.Get("SelriVio/Admin_Data.aspx?action=compact");
 		Assert.Contains("成功压缩数据库", browser.Post("btn_Compact", "压缩数据库"));
 		Assert.Equal(0L, mSite.Sql("PRAGMA freelist_count"));
-		Assert.Contains("panMag", SignedIn().Get("SelriVio/Admin_Data.aspx?action=mag"));
+		Assert.Contains("panMag", mSite.SignedIn().Get("SelriVio/Admin_Data.aspx?action=mag"));
 	}
 
 	[Fact]
@@ -90,7 +83,7 @@ public class AdminToolsTests
 	{
 		string file = Path.Combine(mSite.Web, "SelriVio", "DataBackup", "del-" + Guid.NewGuid().ToString("N") + ".mdb");
 		File.WriteAllBytes(file, new byte[10]);
-		Browser browser = SignedIn();
+		Browser browser = mSite.SignedIn();
 		string html = browser.Get("SelriVio/Admin_Data.aspx?action=mag");
 		Match row = Regex.Match(html, Path.GetFileName(file) + "</a></td><td[^>]*>0 K</td><td[^>]*>MDB 文件</td>.*?href=(Admin_Data.aspx\\?action=del&url=[^>]*)>");
 		Assert.True(row.Success);
@@ -112,6 +105,6 @@ public class AdminToolsTests
 	[Fact]
 	public void LockIpPageOpens()
 	{
-		Assert.Contains("action=\"Admin_LockIP.aspx\"", SignedIn().Get("SelriVio/Admin_LockIP.aspx"));
+		Assert.Contains("action=\"Admin_LockIP.aspx\"", mSite.SignedIn().Get("SelriVio/Admin_LockIP.aspx"));
 	}
 }

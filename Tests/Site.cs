@@ -85,6 +85,14 @@ public class Site : IDisposable
 		}
 	}
 
+	/// <summary>A new browser, signed in as the seeded administrator.</summary>
+	public Browser SignedIn()
+	{
+		Browser browser = new Browser(this);
+		browser.SignIn("admin", "admin888");
+		return browser;
+	}
+
 	public void Dispose()
 	{
 		Process.Start("kill", "-TERM " + mProcess.Id).WaitForExit();
