@@ -111,7 +111,8 @@ public class AdminContentTests
 		mBrowser.Get("SelriVio/Admin_Info.aspx?action=mag");
 		mBrowser.Post("__EVENTTARGET", Item(one) + "$lb_Del", "__EVENTARGUMENT", "");
 		Assert.Equal(0L, Count("SELECT COUNT(*) FROM Info WHERE Sn=@p0", one));
-		mBrowser.Get("SelriVio/Admin_Info.aspx?action=mag");
+		Assert.Contains("two" + mKey, mBrowser.Html);
+		Assert.DoesNotContain("one" + mKey, mBrowser.Html);
 		mBrowser.Post(Item(two) + "$Sn", "on", Item(three) + "$Sn", "on", "bt_Del", "删除所选");
 		Assert.Equal(0L, Count("SELECT COUNT(*) FROM Info WHERE Title LIKE @p0", "%" + mKey));
 	}

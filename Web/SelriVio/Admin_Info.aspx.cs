@@ -119,6 +119,8 @@ public partial class SelriVio_Admin_Info : System.Web.UI.Page
                 break;
             case "del":
                 Del(_sn);
+                BindList();
+                Panel2.Visible = true;
                 break;
         }
 
