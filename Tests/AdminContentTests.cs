@@ -42,6 +42,11 @@ public class AdminContentTests
 		Assert.Contains(System.Net.WebUtility.HtmlEncode(contact), mBrowser.Get("SelriVio/Admin_AboutUS.aspx?action=contact"));
 		Assert.Contains(contact, mBrowser.Get("Contact_us.aspx"));
 		Assert.Contains(pay, mBrowser.Get("Pay.aspx"));
+		// signed out, its postback saves nothing
+		mBrowser.Get("SelriVio/Admin_AboutUS.aspx?action=pay");
+		mBrowser.Cookies.Clear();
+		mBrowser.Post("txtContent", "lost", "bt_Save", "保 存");
+		Assert.Equal(1L, Count("SELECT COUNT(*) FROM AboutUs WHERE Pay=@p0", pay));
 	}
 
 	private void SaveConfig(string name, bool yes)
@@ -129,7 +134,11 @@ public class AdminContentTests
 	{
 		byte[] gif = Convert.FromBase64String("R0lGODlhAQABAIAAAAAAAP///yH5BAEAAAAALAAAAAABAAEAAAIBRAA7");
 		mBrowser.Get("SelriVio/Admin_Case.aspx?action=add");
-		mBrowser.Post("FileUpload1", "a.gif", gif, "customer", "c" + mKey, "tools", "t", "url", "http://a.example", "bt_OK", "保 存");
+		mBrowser.Post("FileUpload1", "a.aspx", "image/gif", gif, "customer", "e" + mKey, "tools", "t", "url", "u", "bt_OK", "保 存");
+		Assert.Equal("", mSite.Sql("SELECT FileUrl FROM SuccCase WHERE customer=@p0", "e" + mKey));
+		Assert.Empty(Directory.GetFiles(Path.Combine(mSite.Web, "UploadFiles"), "*.aspx"));
+		mBrowser.Get("SelriVio/Admin_Case.aspx?action=add");
+		mBrowser.Post("FileUpload1", "a.gif", "image/gif", gif, "customer", "c" + mKey, "tools", "t", "url", "http://a.example", "bt_OK", "保 存");
 		object sn = mSite.Sql("SELECT Sn FROM SuccCase WHERE customer=@p0", "c" + mKey);
 		string thumb = (string)mSite.Sql("SELECT X_FileUrl FROM SuccCase WHERE Sn=@p0", sn);
 		Assert.Matches("^UploadFiles/\\d{14}_X\\.gif$", thumb);
@@ -146,7 +155,8 @@ public class AdminContentTests
 		Assert.Contains("d" + mKey, mBrowser.Get("casePage" + mSite.Sql("SELECT (COUNT(*) + 5) / 6 FROM SuccCase WHERE Sn<=@p0", sn) + ".aspx"));
 		System.Threading.Thread.Sleep(1100);
 		mBrowser.Get("SelriVio/Admin_Case.aspx?action=edit&sn=" + sn);
-		mBrowser.Post("FileUpload1", "b.gif", gif, "customer", "d" + mKey, "tools", "t", "url", "u", "files", file, "x_file", thumb, "bt_OK", "保 存");
+		byte[] png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
+		mBrowser.Post("FileUpload1", "b.png", "image/png", png, "customer", "d" + mKey, "tools", "t", "url", "u", "files", file, "x_file", thumb, "bt_OK", "保 存");
 		string newThumb = (string)mSite.Sql("SELECT X_FileUrl FROM SuccCase WHERE Sn=@p0", sn);
 		Assert.NotEqual(thumb, newThumb);
 		Assert.True(File.Exists(Path.Combine(mSite.Web, newThumb)));

@@ -28,6 +28,21 @@ public class AdminTests
 		Assert.EndsWith("/SelriVio/index.htm", browser.Url.AbsolutePath);
 		Assert.Contains("src=\"LeftTree.aspx\"", browser.Html);
 		Assert.Contains("src=\"Admin_View.aspx\"", browser.Html);
+		// the account (and its password hash) stays on the server, not in a cookie
+		Assert.DoesNotContain(browser.Cookies.Values, v => v.Contains(mSite.Sql("SELECT PassWords FROM Admin WHERE UserName='admin'").ToString()));
+	}
+
+	[Fact]
+	public void AdminPagesRefuseAMadeUpInfoCookie()
+	{
+		Browser browser = new Browser(mSite);
+		browser.Cookies["info"] = "sn=1&username=admin&purview=1";
+		foreach (string page in new[] { "Admin_Admin.aspx?action=mag", "Admin_AboutUS.aspx?action=pay", "Admin_Config.aspx", "Admin_Demand.aspx",
+			"Admin_Mail.aspx", "Admin_Info.aspx?action=mag", "Admin_Case.aspx?action=mag", "Admin_UpFileMag.aspx", "Admin_Data.aspx?action=mag", "LockIP.aspx" })
+		{
+			browser.Get("SelriVio/" + page);
+			Assert.EndsWith("/SelriVio/Admin_Login.aspx", browser.Url.AbsolutePath);
+		}
 	}
 
 	[Fact]
@@ -38,6 +53,9 @@ public class AdminTests
 		browser.Get("SelriVio/Admin_Login.aspx");
 		Assert.Contains("验证码错误", browser.Post("username", "admin", "password", "admin888", "code", "x", "bt_OK.x", "1", "bt_OK.y", "1"));
 		Assert.EndsWith("/SelriVio/Admin_Login.aspx", browser.Url.AbsolutePath);
+		// the expected code is the server's, not a cookie the browser sends
+		browser.Cookies["CheckCode"] = "x";
+		Assert.Contains("验证码错误", browser.Post("username", "admin", "password", "admin888", "code", "x", "bt_OK.x", "1", "bt_OK.y", "1"));
 	}
 
 	[Fact]
@@ -110,6 +128,18 @@ public class AdminTests
 		string list = normal.Get("SelriVio/Admin_Admin.aspx?action=mag&page=1000.aspx");
 		Assert.Contains("acct_normal", list);
 		Assert.DoesNotContain("超级管理员", list);
+
+		// nor makes a super administrator, nor changes another account's password
+		AddAdmin(normal, "acct_super", "pw", true);
+		Assert.Contains("权限不足", normal.Html);
+		Assert.Equal(0L, mSite.Sql("SELECT COUNT(*) FROM Admin WHERE UserName='acct_super'"));
+		string sn = mSite.Sql("SELECT ID FROM Admin WHERE UserName='acct_normal'").ToString();
+		normal.Get("SelriVio/Admin_Admin.aspx?action=editinfo&sn=" + sn);
+		Assert.Contains("权限不足", normal.Post("edit_UserMaxUp", "x", "edit_purview", "edit_super", "bt_info_OK", "确定"));
+		Assert.Equal(1L, mSite.Sql("SELECT COUNT(*) FROM Admin WHERE ID=@p0 AND Purview=0", sn));
+		normal.Get("SelriVio/Admin_Admin.aspx?action=editpass&sn=1");
+		Assert.Contains("权限不足", normal.Post("NewPassword", "taken", "bt_pass_OK", "确定"));
+		Assert.EndsWith("/SelriVio/index.htm", mSite.SignedIn().Url.AbsolutePath);
 	}
 
 	[Fact]

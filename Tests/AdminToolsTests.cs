@@ -21,17 +21,19 @@ public class AdminToolsTests
 	public void MailGoesToTheStandInWithItsFile()
 	{
 		mSite.Sql("INSERT INTO Config (SiteName) SELECT 'mail test' WHERE NOT EXISTS (SELECT 1 FROM Config)");
-		mSite.Sql("UPDATE Config SET MailServerUserName = @p0 WHERE ID = (SELECT MIN(ID) FROM Config)", "studio@example.com");
 		string key = Guid.NewGuid().ToString("N");
+		mSite.Sql("UPDATE Config SET MailServerUserName = @p0, MailServerPassWord = @p1 WHERE ID = (SELECT MIN(ID) FROM Config)", "studio@example.com", "pw" + key);
 		Browser browser = mSite.SignedIn();
-		Assert.Contains("studio@example.com", browser.Get("SelriVio/Admin_Mail.aspx"));
-		string html = browser.Post("FileUpload1", "quote.txt", Encoding.ASCII.GetBytes("file " + key),
+		Assert.Contains("studio@example.com", browser.Get("SelriVio/Admin_Mail.aspx?mail=first@example.com"));
+		Assert.DoesNotContain("pw" + key, browser.Html);
+		string html = browser.Post("FileUpload1", "quote.txt", "text/plain", Encoding.ASCII.GetBytes("file " + key),
 			"Email", "client@example.com", "Topic", "Quote " + key, "Mailbody", "Hello", "priority", "RadioButton1", "bt_OK", " 发 送 ");
 		Assert.Contains("发送邮件成功", html);
 		string log = File.ReadAllText(Path.Combine(mSite.RunDir, "mail.log"));
 		string mail = log.Substring(log.IndexOf("Subject: Quote " + key));
 		mail = mail.Substring(0, mail.IndexOf("END MESSAGE"));
 		Assert.Contains("X-Priority: 1", mail);
+		Assert.Contains("To: client@example.com", log);
 		Assert.Contains("filename=quote.txt", mail);
 		Assert.Contains(Convert.ToBase64String(Encoding.ASCII.GetBytes("file " + key)), mail);
 	}
@@ -41,10 +43,13 @@ public class AdminToolsTests
 	{
 		string file = Path.Combine(mSite.Web, "UploadFiles", "up-" + Guid.NewGuid().ToString("N") + ".txt");
 		File.WriteAllBytes(file, new byte[3000]);
-		string html = mSite.SignedIn().Get("SelriVio/Admin_UpFileMag.aspx");
+		Browser browser = mSite.SignedIn();
+		string html = browser.Get("SelriVio/Admin_UpFileMag.aspx");
 		Match row = Regex.Match(html, Path.GetFileName(file) + "</a></td><td[^>]*>2 K</td><td[^>]*>TXT 文件</td>.*?href=(Admin_UpFileMag.aspx\\?url=[^>]*)>");
 		Assert.True(row.Success);
 		new Browser(mSite).Get("SelriVio/" + row.Groups[1].Value);
+		Assert.True(File.Exists(file));
+		browser.Get("SelriVio/" + row.Groups[1].Value);
 		Assert.False(File.Exists(file));
 	}
 
@@ -94,7 +99,9 @@ public class AdminToolsTests
 	[Fact]
 	public void FetchedPageIsSavedAsHtmAtTheRoot()
 	{
-		Browser browser = new Browser(mSite);
+		Browser browser = mSite.SignedIn();
+		browser.Get("SelriVio/LockIP.aspx");
+		Assert.Contains("只能生成本站的网页", browser.Post("txtUrl", "file://" + Path.Combine(mSite.Web, "web.config"), "Button2", "生成htm"));
 		browser.Get("SelriVio/LockIP.aspx");
 		string html = browser.Post("txtUrl", mSite.BaseUrl + "SelriVio/Admin_Login.aspx", "Button2", "生成htm");
 		Match link = Regex.Match(html, "<a href=../(\\d+\\.htm) ");

@@ -110,7 +110,7 @@ public class Browser
 {
 	private readonly Site mSite;
 	private readonly HttpClient mClient;
-	private readonly Dictionary<string, string> mCookies = new Dictionary<string, string>();
+	public readonly Dictionary<string, string> Cookies = new Dictionary<string, string>();
 	public Uri Url;
 	public string Html;
 
@@ -136,13 +136,13 @@ public class Browser
 		return Send(Action(), new FormUrlEncodedContent(Form(fields)));
 	}
 
-	/// <summary>As Post, with a file in the named file input.</summary>
-	public string Post(string fileField, string fileName, byte[] file, params string[] fields)
+	/// <summary>As Post, with a file of the given Content-Type in the named file input.</summary>
+	public string Post(string fileField, string fileName, string fileType, byte[] file, params string[] fields)
 	{
 		MultipartFormDataContent content = new MultipartFormDataContent();
 		foreach (KeyValuePair<string, string> pair in Form(fields)) content.Add(new StringContent(pair.Value), pair.Key);
 		ByteArrayContent part = new ByteArrayContent(file);
-		part.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue(fileName.EndsWith(".gif") ? "image/gif" : "application/octet-stream");
+		part.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue(fileType);
 		content.Add(part, fileField, fileName);
 		return Send(Action(), content);
 	}
@@ -174,7 +174,7 @@ public class Browser
 			request.Content = content;
 			List<string> cookies = new List<string>();
 			// a browser sends a cookie's UTF-8 bytes as they came; this client sends ASCII only, so it escapes them
-			foreach (KeyValuePair<string, string> cookie in mCookies)
+			foreach (KeyValuePair<string, string> cookie in Cookies)
 				cookies.Add(cookie.Key + "=" + Regex.Replace(cookie.Value, "[^\\x00-\\x7f]", c => "%" + ((int)c.Value[0]).ToString("X2")));
 			request.Headers.TryAddWithoutValidation("Cookie", string.Join("; ", cookies));
 			HttpResponseMessage response = mClient.SendAsync(request).Result;
@@ -183,8 +183,8 @@ public class Browser
 				foreach (string cookie in set)
 				{
 					Match m = Regex.Match(cookie, "^([^=]*)=([^;]*)(?:.*expires=([^;]*))?");
-					if (m.Groups[3].Success && DateTime.Parse(m.Groups[3].Value).ToUniversalTime() < DateTime.UtcNow) mCookies.Remove(m.Groups[1].Value);
-					else mCookies[m.Groups[1].Value] = m.Groups[2].Value;
+					if (m.Groups[3].Success && DateTime.Parse(m.Groups[3].Value).ToUniversalTime() < DateTime.UtcNow) Cookies.Remove(m.Groups[1].Value);
+					else Cookies[m.Groups[1].Value] = m.Groups[2].Value;
 				}
 			if ((int)response.StatusCode / 100 != 3)
 			{

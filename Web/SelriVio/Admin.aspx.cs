@@ -19,9 +19,9 @@ public partial class SelriVio_Admin_Admin : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         //判断cookies是否为空
-        if (Request.Cookies["info"] != null)
+        if (Session["info"] != null)
         {
-            cookies = Request.Cookies["info"];
+            cookies = (HttpCookie)Session["info"];
         }
         else
         {
@@ -100,6 +100,12 @@ public partial class SelriVio_Admin_Admin : System.Web.UI.Page
     {
         try
         {
+            //普通管理员不能添加超级管理员
+            if (add_super.Checked && cookies["purview"].ToString() != "1")
+            {
+                FunClass.Alart.ShowAlart(HttpContext.Current, "权限不足，操作失败！", FunClass.Alart.AlartState.Blue, "Admin_Admin.aspx?action=mag");
+                return;
+            }
             //初始化
             t_AdminADD _admin = new t_AdminADD();
             //赋值
@@ -125,6 +131,12 @@ public partial class SelriVio_Admin_Admin : System.Web.UI.Page
     {
         try
         {
+            //普通管理员不能设为超级管理员
+            if (edit_super.Checked && cookies["purview"].ToString() != "1")
+            {
+                FunClass.Alart.ShowAlart(HttpContext.Current, "权限不足，操作失败！", FunClass.Alart.AlartState.Blue, "Admin_Admin.aspx?action=mag");
+                return;
+            }
             //初始化
             t_AdminObj.FileterSn _filter = new t_AdminObj.FileterSn();
             t_AdminUpdate _admin = new t_AdminUpdate();
@@ -153,6 +165,12 @@ public partial class SelriVio_Admin_Admin : System.Web.UI.Page
     {
         try
         {
+            //只有本人或超级管理员才能修改密码
+            if (_sn.ToString() != cookies["sn"].ToString() && cookies["purview"].ToString() != "1")
+            {
+                FunClass.Alart.ShowAlart(HttpContext.Current, "权限不足，操作失败！", FunClass.Alart.AlartState.Blue, "Admin_Admin.aspx?action=mag");
+                return;
+            }
             //初始化
             t_AdminObj.FileterSn _filter = new t_AdminObj.FileterSn();
             t_AdminUpdate _admin = new t_AdminUpdate();
@@ -275,7 +293,7 @@ public partial class SelriVio_Admin_Admin : System.Web.UI.Page
         }
         catch
         {
-            ;
+            FunClass.Alart.ShowAlart(HttpContext.Current, "发生异常，操作失败！", FunClass.Alart.AlartState.Blue, "Admin_Admin.aspx?action=mag");
         }
 
     }
@@ -295,7 +313,7 @@ public partial class SelriVio_Admin_Admin : System.Web.UI.Page
             _admin.connectionType = false;
             _admin.RunBusiness(true);
             //跳转
-            Response.Redirect("Admin_Admin.aspx?action=mag");
+            Response.Redirect("Admin_Admin.aspx?action=mag", false);
         }
         catch
         {

@@ -21,7 +21,7 @@ public partial class SelriVio_Admin_AboutUS : System.Web.UI.Page
         }
         if (!IsPostBack)
         {
-            HttpCookie myinfo = Request.Cookies["info"];
+            HttpCookie myinfo = (HttpCookie)Session["info"];
             if (myinfo != null)//保存身份验证
             {
                 if (_action != "")
@@ -49,6 +49,10 @@ public partial class SelriVio_Admin_AboutUS : System.Web.UI.Page
                 Response.Redirect("Admin_Login.aspx");
             }
             
+        }
+        else if (Session["info"] == null)//回送同样验证身份
+        {
+            Response.Redirect("Admin_Login.aspx");
         }
     }
     protected void bt_Save_Click(object sender, EventArgs e)//保存
@@ -93,7 +97,7 @@ public partial class SelriVio_Admin_AboutUS : System.Web.UI.Page
         }
         catch
         {
-
+            FunClass.Alart.ShowAlart(HttpContext.Current, "发生异常，操作失败！", FunClass.Alart.AlartState.Back, "");
         }
     }
     #endregion

@@ -9,6 +9,7 @@ using RALVIBEX.Bll;
 using RALVIBEX.Dal;
 using System.Drawing.Imaging;
 using System.Drawing;
+using System.Text.RegularExpressions;
 
 public partial class SelriVio_Admin_Case : System.Web.UI.Page
 {
@@ -20,9 +21,9 @@ public partial class SelriVio_Admin_Case : System.Web.UI.Page
     #endregion
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (Request.Cookies["info"] != null)//保存身份验证
+        if (Session["info"] != null)//保存身份验证
         {
-            cookies = Request.Cookies["info"];
+            cookies = (HttpCookie)Session["info"];
         }
         else
         {
@@ -127,13 +128,14 @@ public partial class SelriVio_Admin_Case : System.Web.UI.Page
         try
         {
             string path_files = "UploadFiles";
-            String sNewFileName = System.DateTime.Now.ToString("yyyyMMddhhmmss");
+            String sNewFileName = System.DateTime.Now.ToString("yyyyMMddHHmmss");
             string files = "";
             string x_files = "";
             if (FileUpload1.HasFile)
             {
                 string contenttype = FileUpload1.PostedFile.ContentType;
-                if (contenttype == "image/bmp" || contenttype == "image/gif" || contenttype == "image/pjpeg")
+                if ((contenttype == "image/bmp" || contenttype == "image/gif" || contenttype == "image/pjpeg" || contenttype == "image/jpeg" || contenttype == "image/png")
+                    && Regex.IsMatch(FileUpload1.PostedFile.FileName, @"\.(bmp|gif|jpe?g|png)$", RegexOptions.IgnoreCase))//扩展名也须是图片
                 {
                     string filename = FileUpload1.PostedFile.FileName;
                     string[] str = filename.Split('.');
@@ -185,13 +187,14 @@ public partial class SelriVio_Admin_Case : System.Web.UI.Page
         try
         {
             string path_files = "UploadFiles";
-            String sNewFileName = System.DateTime.Now.ToString("yyyyMMddhhmmss");
+            String sNewFileName = System.DateTime.Now.ToString("yyyyMMddHHmmss");
             string files = "";
             string x_files = "";
             if (FileUpload1.HasFile)
             {
                 string contenttype = FileUpload1.PostedFile.ContentType;
-                if (contenttype == "image/bmp" || contenttype == "image/gif" || contenttype == "image/pjpeg")
+                if ((contenttype == "image/bmp" || contenttype == "image/gif" || contenttype == "image/pjpeg" || contenttype == "image/jpeg" || contenttype == "image/png")
+                    && Regex.IsMatch(FileUpload1.PostedFile.FileName, @"\.(bmp|gif|jpe?g|png)$", RegexOptions.IgnoreCase))//扩展名也须是图片
                 {
                     string filename = FileUpload1.PostedFile.FileName;
                     string[] str = filename.Split('.');
@@ -254,6 +257,7 @@ public partial class SelriVio_Admin_Case : System.Web.UI.Page
         }
         catch
         {
+            throw;//交由调用者提示
         }
     }
 
@@ -316,6 +320,7 @@ public partial class SelriVio_Admin_Case : System.Web.UI.Page
         new Rectangle(image.Width - copyImage.Width, image.Height - copyImage.Height, copyImage.Width, copyImage.Height), 0, 0, copyImage.Width, copyImage.Height, GraphicsUnit.Pixel);
 
         g.Dispose();
+        copyImage.Dispose();
         image.Save(Path_syp);
         image.Dispose();
     }

@@ -16,7 +16,7 @@ public partial class SelriVio_Admin_Config : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (Request.Cookies["info"] == null)
+        if (Session["info"] == null)
         {
             Response.Redirect("Admin_Login.aspx");
         }

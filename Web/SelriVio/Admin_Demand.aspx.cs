@@ -21,7 +21,7 @@ public partial class SelriVio_Admin_Demand : System.Web.UI.Page
     #region Webform
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (Request.Cookies["info"] == null)
+        if (Session["info"] == null)
         {
             Response.Redirect("Admin_Login.aspx");
         }
@@ -147,7 +147,7 @@ public partial class SelriVio_Admin_Demand : System.Web.UI.Page
             Biz.connectionType = false;
             Biz.RunBusiness(true);
         }
-        catch { }
+        catch { throw; }//交由调用者提示
     }
 
     #endregion

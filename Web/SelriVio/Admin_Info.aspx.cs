@@ -21,7 +21,7 @@ public partial class SelriVio_Admin_Info : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (Request.Cookies["info"] == null)
+        if (Session["info"] == null)
         {
             Response.Redirect("Admin_Login.aspx");
         }
@@ -105,7 +105,7 @@ public partial class SelriVio_Admin_Info : System.Web.UI.Page
         }
         catch
         {
-            FunClass.Alart.ShowAlart(System.Web.HttpContext.Current, "发生异常，操作失败！", FunClass.Alart.AlartState.Error, "Admin_Case.aspx");
+            FunClass.Alart.ShowAlart(System.Web.HttpContext.Current, "发生异常，操作失败！", FunClass.Alart.AlartState.Error, "Admin_Info.aspx?action=mag");
         }
     }
 

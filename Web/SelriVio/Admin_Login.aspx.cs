@@ -20,7 +20,7 @@ public partial class SelriVio_Admin_Login : System.Web.UI.Page
             }
             else
             {
-                Response.Cookies.Add(new HttpCookie("CheckCode", ""));
+                Session["CheckCode"] = "";
             }
         }
     }
@@ -28,13 +28,13 @@ public partial class SelriVio_Admin_Login : System.Web.UI.Page
     {
         try
         {
-            if (Request.Cookies["CheckCode"] == null)
+            if (Session["CheckCode"] == null)
             {
                 FunClass.Alart.ShowAlart(HttpContext.Current, "您的浏览器设置已被禁用 Cookies，您必须设置浏览器允许使用 Cookies 选项后才能正常登录！", FunClass.Alart.AlartState.error, "Admin_Login.aspx");
             }
             else
             {
-                if (string.Compare(Request.Cookies["CheckCode"].Value, code.Text.ToString().Trim(), true) != 0)
+                if (string.Compare(Session["CheckCode"].ToString(), code.Text.ToString().Trim(), true) != 0)
                 {
                     FunClass.Alart.ShowAlart(HttpContext.Current, "对不起，验证码错误！", FunClass.Alart.AlartState.error, "Admin_Login.aspx");
                 }
@@ -56,8 +56,8 @@ public partial class SelriVio_Admin_Login : System.Web.UI.Page
                         myinfo["purview"] = Bll.Items.Tables[0].Rows[0]["Purview"].ToString();
                         myinfo["maxup"] = Bll.Items.Tables[0].Rows[0]["UserMaxUp"].ToString();
                         myinfo.Expires = DateTime.Now.AddMinutes(20);
-                        Response.Cookies.Add(myinfo);
-                        Response.Redirect("index.htm");
+                        Session["info"] = myinfo;//身份信息只存于服务器端
+                        Response.Redirect("index.htm", false);
                     }
                     else
                     {

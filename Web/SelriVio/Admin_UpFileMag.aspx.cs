@@ -22,6 +22,11 @@ public partial class SelriVio_Admin_UpFileMag : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        //验证是否登录
+        if (Session["info"] == null)
+        {
+            Response.Redirect("Admin_Login.aspx");
+        }
         if (Request.QueryString["url"] != null) url = Request.QueryString["url"].ToString().Trim();
 
         if (!IsPostBack)
@@ -86,7 +91,7 @@ public partial class SelriVio_Admin_UpFileMag : System.Web.UI.Page
             if (fullPath.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase) && System.IO.File.Exists(fullPath))
             {
                 System.IO.File.Delete(fullPath);
-                Response.Redirect("Admin_UpFileMag.aspx");
+                Response.Redirect("Admin_UpFileMag.aspx", false);
             }
             else
             {

@@ -11,9 +11,9 @@ public partial class SelriVio_Admin_View : System.Web.UI.Page
     public HttpCookie cookies;
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (Request.Cookies["info"] != null)//保存身份验证
+        if (Session["info"] != null)//保存身份验证
         {
-            cookies = Request.Cookies["info"];
+            cookies = (HttpCookie)Session["info"];
         }
     }
 }

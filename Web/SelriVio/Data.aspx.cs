@@ -106,7 +106,7 @@ public partial class SelriVio_Admin_Data : System.Web.UI.Page
     protected void Page_Load(object sender, EventArgs e)
     {
         //验证是否登录
-        if (Request.Cookies["info"] == null)
+        if (Session["info"] == null)
         {
             Response.Redirect("Admin_Login.aspx");
         }
@@ -205,7 +205,7 @@ public partial class SelriVio_Admin_Data : System.Web.UI.Page
         }
         catch (Exception err)
         {
-            FunClass.Alart.ShowAlart(HttpContext.Current, "无法还原数据库！错误：" + err.Message, FunClass.Alart.AlartState.Blue, "Admin_Data.aspx?action=compact");
+            FunClass.Alart.ShowAlart(HttpContext.Current, "无法还原数据库！错误：" + err.Message, FunClass.Alart.AlartState.Blue, "Admin_Data.aspx?action=restore");
         }
     }
 
@@ -316,7 +316,7 @@ public partial class SelriVio_Admin_Data : System.Web.UI.Page
                     _str.Append("<td width=16% height=23 class=fl1>" + Convert.ToString(NextFolder.Length / 1024) + " K</td>");
                     _str.Append("<td width=21% align=center class=fl1>" + FunClass.GetFileInfomation.GetTypeName(NextFolder.FullName) + "</td>");
                     _str.Append("<td width=22% align=center class=fl1>" + NextFolder.CreationTime + "</td>");
-                    _str.Append("<td width=9% align=center class=fl1><a href=Admin_Data.aspx?action=del&url=" + NextFolder.FullName + ">删除</a></td>");
+                    _str.Append("<td width=9% align=center class=fl1><a href=Admin_Data.aspx?action=del&url=" + Server.UrlEncode(NextFolder.FullName) + ">删除</a></td>");
                     _str.Append("</tr>");
                 }
             }
@@ -337,7 +337,7 @@ public partial class SelriVio_Admin_Data : System.Web.UI.Page
             {
                 File.Delete(url);
                 //跳转
-                Response.Redirect("Admin_Data.aspx?action=mag");
+                Response.Redirect("Admin_Data.aspx?action=mag", false);
             }
             else
             {

@@ -18,7 +18,7 @@ public partial class SelriVio_LeftTree : System.Web.UI.Page
         Panel1.Visible = false;
         if (!IsPostBack)
         {
-            HttpCookie myinfo = Request.Cookies["info"];
+            HttpCookie myinfo = (HttpCookie)Session["info"];
             if (myinfo != null)//保存身份验证
             {
                 Panel1.Visible = true;
@@ -35,11 +35,11 @@ public partial class SelriVio_LeftTree : System.Web.UI.Page
     //按钮事件---------------------------------
     protected void lb_Out_Click(object sender, EventArgs e)
     {
-        HttpCookie myinfo = Request.Cookies["info"];
+        HttpCookie myinfo = (HttpCookie)Session["info"];
         if (myinfo != null)
         {
             myinfo.Expires = DateTime.Now.AddDays(-2);
-            Response.Cookies.Set(myinfo);
+            Session.Remove("info");
         }
         Response.Redirect("LeftTree.aspx");
     }

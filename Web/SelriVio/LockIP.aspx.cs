@@ -19,6 +19,11 @@ public partial class SelriVio_LockIP : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        //验证是否登录
+        if (Session["info"] == null)
+        {
+            Response.Redirect("Admin_Login.aspx");
+        }
         Response.Write(Server.MapPath("../Default.aspx"));
     }
 
@@ -29,7 +34,14 @@ public partial class SelriVio_LockIP : System.Web.UI.Page
         StreamWriter sw = null;
         string postString = null;
 
-        WebRequest wReq = WebRequest.Create(txtUrl.Text.Trim());
+        Uri uri = new Uri(txtUrl.Text.Trim());
+        //只生成本站的网页
+        if (uri.GetLeftPart(UriPartial.Authority) != Request.Url.GetLeftPart(UriPartial.Authority))
+        {
+            FunClass.Alart.ShowAlart(HttpContext.Current, "只能生成本站的网页！", FunClass.Alart.AlartState.Back, "");
+            return;
+        }
+        WebRequest wReq = WebRequest.Create(uri);
         WebResponse wResp = wReq.GetResponse();
         sr = new StreamReader(wResp.GetResponseStream(), encode);
         try

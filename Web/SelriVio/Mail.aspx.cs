@@ -11,15 +11,16 @@ using System.Net.Mail;
 
 public partial class SelriVio_Admin_Mail : System.Web.UI.Page
 {
+    private string _passWord = "";//邮箱密码，只留在服务器端
     protected void Page_Load(object sender, EventArgs e)
     {
         //验证是否登录
-        if (Request.Cookies["info"]==null)
+        if (Session["info"]==null)
         {
             Response.Redirect("Admin_Login.aspx");
         }
         //如果传递的url存在
-        if (Request.QueryString["mail"] != null)
+        if (!this.IsPostBack && Request.QueryString["mail"] != null)
         {
             Email.Text = Request.QueryString["mail"].ToString();
         }
@@ -35,6 +36,7 @@ public partial class SelriVio_Admin_Mail : System.Web.UI.Page
         try
         {
             int _priority = 1;
+            Query();//邮箱密码不发送到浏览器，发送时再读取
             bt_OK.Enabled = false;
             bt_OK.Text = "邮件发送中...";
             MailAddress MessageFrom = new MailAddress(lb_ServerUserName.Text.Trim());
@@ -44,7 +46,7 @@ public partial class SelriVio_Admin_Mail : System.Web.UI.Page
             //邮件优先级
             _priority = RadioButton1.Checked ? 2 : 1;
             _priority = RadioButton3.Checked ? 0 : _priority;
-            if (Send(MessageFrom, lb_ServerPassWord.Text.Trim(), MessageTo, MessageSubject, MessageBody,_priority,FileUpload1.PostedFile.FileName.ToString()))
+            if (Send(MessageFrom, _passWord, MessageTo, MessageSubject, MessageBody,_priority,FileUpload1.PostedFile.FileName.ToString()))
             {
                 lb_Msg.Text = "发送邮件成功";
                 Email.Text = "";
@@ -78,7 +80,8 @@ public partial class SelriVio_Admin_Mail : System.Web.UI.Page
             if (_query.Items.Tables[0].Rows.Count > 0)
             {
                 lb_ServerUserName.Text = _query.Items.Tables[0].Rows[0]["MailServerUserName"].ToString();
-                lb_ServerPassWord.Text = _query.Items.Tables[0].Rows[0]["MailServerPassWord"].ToString();
+                _passWord = _query.Items.Tables[0].Rows[0]["MailServerPassWord"].ToString();
+                lb_ServerPassWord.Text = "******";
             }
             else
             {
