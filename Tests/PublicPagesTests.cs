@@ -90,6 +90,8 @@ public class PublicPagesTests
 		html = browser.Get("infoPage" + lastPage + ".aspx");
 		Assert.Contains("<a href=\"Info.aspx?sn=" + lastSn + "\">in10" + mTag + "</a>", html);
 		Assert.DoesNotContain(">in0" + mTag, html);
+		Assert.Contains("第 <font color=\"#a6ce39\">1/", browser.Get("Info.aspx?page=0"));
+		Assert.Contains("第 <font color=\"#a6ce39\">1/", browser.Get("Info.aspx?page=1.5"));
 	}
 
 	[Fact]

@@ -206,14 +206,17 @@ public class FunClass
             pds.DataSource = table.DefaultView;
             pds.AllowPaging = true;
             pds.PageSize = pagesize;//设置每页显示的记录数
-            currentPage = currentPage.Replace(".aspx", "");//strPage的链接以N.aspx结尾
+            currentPage = (currentPage ?? "").Replace(".aspx", "");//strPage的链接以N.aspx结尾
             if (currentPage != "")
             {
                 if (IsNumber(currentPage))
                 {
                     if (currentPage.Length < 7)//防止整数溢出
                     {
-                        thisPages = System.Convert.ToInt32(currentPage);
+                        if (!int.TryParse(currentPage, out thisPages) || thisPages < 1)
+                        {
+                            thisPages = 1;//小数、零或负数时为第一页
+                        }
                         if (thisPages > pds.PageCount)
                         {
                             thisPages = pds.PageCount;//当前页大于实际页数
@@ -268,7 +271,7 @@ public class FunClass
         string strPage = null;
         if (intThisPages > intPageCounts)
         {
-            intThisPages = 1;
+            intThisPage = 1;
         }
         intHalfPage = intPagebarCounts / 2;
         strPage += "<div class='pagination'>";
