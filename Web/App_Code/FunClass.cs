@@ -369,7 +369,7 @@ public class FunClass
         {
             return false;
         }
-        const string patternFormat = @"[1-2]{1}[0-9]{3}((-|\/){1}(([0]?[1-9]{1})|(1[0-2]{1}))((-|\/){1}((([0]?[1-9]{1})|([1-2]{1}[0-9]{1})|(3[0-1]{1})))( (([0-1]{1}[0-9]{1})|2[0-3]{1}):([0-5]{1}[0-9]{1}):([0-5]{1}[0-9]{1})(\.[0-9]{3})?)?)?)?$";
+        const string patternFormat = @"^[1-2]{1}[0-9]{3}((-|\/){1}(([0]?[1-9]{1})|(1[0-2]{1}))((-|\/){1}((([0]?[1-9]{1})|([1-2]{1}[0-9]{1})|(3[0-1]{1})))( (([0-1]{1}[0-9]{1})|2[0-3]{1}):([0-5]{1}[0-9]{1}):([0-5]{1}[0-9]{1})(\.[0-9]{3})?)?)?)?$";
         Regex objRegex = new System.Text.RegularExpressions.Regex(patternFormat);
         if (objRegex.IsMatch(strValue))
         {
@@ -403,7 +403,7 @@ public class FunClass
             int nMonthValue = Convert.ToInt32(strValue.Substring(nDataFirst + 1, nDataLast - nDataFirst - 1));
             int nDayValue = Convert.ToInt32(strValue.Substring(nDataLast + 1, nTime - nDataLast - 4));
 
-            if ((nMonthValue < 8) && (1 == nMonthValue % 2) || (nMonthValue > 8) && (0 == nMonthValue % 2))
+            if ((nMonthValue < 8) && (1 == nMonthValue % 2) || (nMonthValue >= 8) && (0 == nMonthValue % 2))
             {
                 if (nDayValue < 32)
                 {
