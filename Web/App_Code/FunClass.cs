@@ -569,10 +569,14 @@ public class FunClass
         {
             lockip = false;
         }
-        for (int i = 0; i <= tip1.Length - 1; i++)
+        for (int i = 0; i <= tip1.Length - 1 && tip2.Length == 4; i++)
         {
             strip = tip1[i].ToString().Trim();
             tip3 = strip.Split(".".ToCharArray());
+            if (tip3.Length != 4)
+            {
+                continue;//不足四段的条目不算匹配
+            }
             lockip = false;
             if (tip2[0].Trim() != tip3[0].Trim() && tip3[0].Trim() != "*")
             {
