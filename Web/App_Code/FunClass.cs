@@ -492,7 +492,7 @@ public class FunClass
         }
         catch
         {
-            sb.Append("");
+            throw;
         }
         return sb.ToString();
     }
@@ -771,7 +771,7 @@ public class FunClass
             }
 
             ProcessStartInfo pStartInfo = new ProcessStartInfo();
-            Process p = new Process();
+            Process p = null;
 
             pStartInfo.FileName = "nbtstat";
             // 设置程序名
@@ -788,6 +788,7 @@ public class FunClass
             result = p.StandardOutput.ReadToEnd();
             //等待程序执行完退出进程
             p.WaitForExit();
+            p.Dispose();
 
 
 
