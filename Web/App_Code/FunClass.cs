@@ -206,14 +206,17 @@ public class FunClass
             pds.DataSource = table.DefaultView;
             pds.AllowPaging = true;
             pds.PageSize = pagesize;//设置每页显示的记录数
-            currentPage = currentPage.Replace(".aspx", "");//strPage的链接以N.aspx结尾
+            currentPage = (currentPage ?? "").Replace(".aspx", "");//strPage的链接以N.aspx结尾
             if (currentPage != "")
             {
                 if (IsNumber(currentPage))
                 {
                     if (currentPage.Length < 7)//防止整数溢出
                     {
-                        thisPages = System.Convert.ToInt32(currentPage);
+                        if (!int.TryParse(currentPage, out thisPages) || thisPages < 1)
+                        {
+                            thisPages = 1;//小数、零或负数时为第一页
+                        }
                         if (thisPages > pds.PageCount)
                         {
                             thisPages = pds.PageCount;//当前页大于实际页数
@@ -268,7 +271,7 @@ public class FunClass
         string strPage = null;
         if (intThisPages > intPageCounts)
         {
-            intThisPages = 1;
+            intThisPage = 1;
         }
         intHalfPage = intPagebarCounts / 2;
         strPage += "<div class='pagination'>";
@@ -366,7 +369,7 @@ public class FunClass
         {
             return false;
         }
-        const string patternFormat = @"[1-2]{1}[0-9]{3}((-|\/){1}(([0]?[1-9]{1})|(1[0-2]{1}))((-|\/){1}((([0]?[1-9]{1})|([1-2]{1}[0-9]{1})|(3[0-1]{1})))( (([0-1]{1}[0-9]{1})|2[0-3]{1}):([0-5]{1}[0-9]{1}):([0-5]{1}[0-9]{1})(\.[0-9]{3})?)?)?)?$";
+        const string patternFormat = @"^[1-2]{1}[0-9]{3}((-|\/){1}(([0]?[1-9]{1})|(1[0-2]{1}))((-|\/){1}((([0]?[1-9]{1})|([1-2]{1}[0-9]{1})|(3[0-1]{1})))( (([0-1]{1}[0-9]{1})|2[0-3]{1}):([0-5]{1}[0-9]{1}):([0-5]{1}[0-9]{1})(\.[0-9]{3})?)?)?)?$";
         Regex objRegex = new System.Text.RegularExpressions.Regex(patternFormat);
         if (objRegex.IsMatch(strValue))
         {
@@ -400,7 +403,7 @@ public class FunClass
             int nMonthValue = Convert.ToInt32(strValue.Substring(nDataFirst + 1, nDataLast - nDataFirst - 1));
             int nDayValue = Convert.ToInt32(strValue.Substring(nDataLast + 1, nTime - nDataLast - 4));
 
-            if ((nMonthValue < 8) && (1 == nMonthValue % 2) || (nMonthValue > 8) && (0 == nMonthValue % 2))
+            if ((nMonthValue < 8) && (1 == nMonthValue % 2) || (nMonthValue >= 8) && (0 == nMonthValue % 2))
             {
                 if (nDayValue < 32)
                 {
@@ -489,7 +492,7 @@ public class FunClass
         }
         catch
         {
-            sb.Append("");
+            throw;
         }
         return sb.ToString();
     }
@@ -566,10 +569,14 @@ public class FunClass
         {
             lockip = false;
         }
-        for (int i = 0; i <= tip1.Length - 1; i++)
+        for (int i = 0; i <= tip1.Length - 1 && tip2.Length == 4; i++)
         {
             strip = tip1[i].ToString().Trim();
             tip3 = strip.Split(".".ToCharArray());
+            if (tip3.Length != 4)
+            {
+                continue;//不足四段的条目不算匹配
+            }
             lockip = false;
             if (tip2[0].Trim() != tip3[0].Trim() && tip3[0].Trim() != "*")
             {
@@ -764,7 +771,7 @@ public class FunClass
             }
 
             ProcessStartInfo pStartInfo = new ProcessStartInfo();
-            Process p = new Process();
+            Process p = null;
 
             pStartInfo.FileName = "nbtstat";
             // 设置程序名
@@ -781,6 +788,7 @@ public class FunClass
             result = p.StandardOutput.ReadToEnd();
             //等待程序执行完退出进程
             p.WaitForExit();
+            p.Dispose();
 
 
 
