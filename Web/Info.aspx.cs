@@ -25,7 +25,7 @@ public partial class Info : System.Web.UI.Page
     /// </summary>
     private string strSn = "";//新闻编号
     private string currPage = "";//当前位置
-    private int intClick = 0;//点击量
+    private int intClick = 0;//本次增加的点击量
     protected void Page_Load(object sender, EventArgs e)
     {
         this.Title = MethodClass.Titles;
@@ -45,7 +45,7 @@ public partial class Info : System.Web.UI.Page
             if (strSn != "")
             {
                 // BindOne must run before ClickAddOne because it sets intClick, which ClickAddOne
-                // then saves.
+                // then adds to the stored count.
                 lbInfo.Text = BindOne();
                 ClickAddOne();
             }
@@ -102,10 +102,9 @@ public partial class Info : System.Web.UI.Page
 
             if (business.Items.Tables[0].Rows.Count > 0)
             {
-                // This stores the count after this visit. For example, a stored Click of 41 is
-                // shown as 41 and 42 is written back. A non-numeric Click throws and ends in the
-                // catch below.
-                intClick = int.Parse(business.Items.Tables[0].Rows[0]["Click"].ToString().Trim()) + 1;
+                // Only an article that was read counts this visit: a stored Click of 41 is shown
+                // as 41 and becomes 42. A failed read leaves intClick 0, so nothing is added.
+                intClick = 1;
                 strbInfo.Append("<div style=\"text-align:center;\"><h4>" + business.Items.Tables[0].Rows[0]["Title"].ToString().Trim() + "</h4></div>");
                 strbInfo.Append("<div style=\"text-align:right;\">浏览: " + business.Items.Tables[0].Rows[0]["Click"].ToString().Trim() + "&nbsp;&nbsp;&nbsp;&nbsp;来源: " + business.Items.Tables[0].Rows[0]["SourceTitle"].ToString().Trim() + "&nbsp;&nbsp;&nbsp;&nbsp;发布时间: " + business.Items.Tables[0].Rows[0]["Times"].ToString().Trim() + "</div>");
                 strbInfo.Append("<div style=\"clear:both;\"></div>");
@@ -137,8 +136,8 @@ public partial class Info : System.Web.UI.Page
 
             fileter.Sn = strSn;
             business.Filter = fileter;
-            // Writes the absolute value worked out in BindOne, not an increment. Any failure is
-            // swallowed so the article still renders.
+            // Adds the increment set in BindOne to the stored count in one statement. Any failure
+            // is swallowed so the article still renders.
             business.Items.Click = intClick;
             business.RunBusiness(true);
         }

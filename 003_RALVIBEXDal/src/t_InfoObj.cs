@@ -34,10 +34,10 @@ namespace RALVIBEX.Dal
         private const string SQL_ADD = "INSERT INTO Info({0},{1},{2},{3},{4}) VALUES(@{0},@{1},@{2},@{3},@{4})";
         private const string SQL_UPDATE = "UPDATE Info SET {0}=@{0},{1}=@{1},{2}=@{2},{3}=@{3},{4}=@{4}";
         /// <summary>
-        /// Sets only Click, so changing a count leaves Content, Source, Times and Title as they
-        /// are.
+        /// Adds the given Click to the stored count in the statement itself, so visits at the same
+        /// time each count, and leaves Content, Source, Times and Title as they are.
         /// </summary>
-        private const string SQL_UPDATE_CLICK = "UPDATE Info SET {0}=@{0}";
+        private const string SQL_UPDATE_CLICK = "UPDATE Info SET {0}={0}+@{0}";
 
         #endregion
 		
@@ -151,8 +151,8 @@ namespace RALVIBEX.Dal
             cmd.CommandText = string.Format(SQL_UPDATE_CLICK,
            "Click");
             cmd.Parameters.Add(Driver.GetParameter("@Click", pEntitys.Click));
-            // Only the filter's condition picks the article, and without it every row gets this
-            // Click value.
+            // Only the filter's condition picks the article, and without it every row's Click grows
+            // by this value.
             AddCommandFilter(cmd, filter);
             return (cmd);
         }
