@@ -60,7 +60,8 @@ public partial class _Default : System.Web.UI.Page
                     }
                     else
                     {
-                        strbInfo.Append("<td>");
+                        // The second case shares the large cell's row; each later one opens its own.
+                        strbInfo.Append(i == 1 ? "<td>" : "<tr><td>");
                         strbInfo.Append("<div class=thumb>");
                         strbInfo.Append("<a href=" + business.Items.Tables[0].Rows[i][5] + " rel=lightbox><img class=floatLeft height=67 src=" + business.Items.Tables[0].Rows[i][5] + " width=100></a>");
                         // Column 2 fills the 工具 line.
