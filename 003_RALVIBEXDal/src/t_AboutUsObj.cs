@@ -131,6 +131,7 @@ namespace RALVIBEX.Dal
                     break;
                 
             }
+            AddCommandFilter(cmd, filter);
             return (cmd);
         }
 		#endregion
