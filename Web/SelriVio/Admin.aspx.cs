@@ -18,7 +18,7 @@ public partial class SelriVio_Admin_Admin : System.Web.UI.Page
     //管理员
     protected void Page_Load(object sender, EventArgs e)
     {
-        //判断cookies是否为空
+        //判断是否已登录（身份信息存于服务器端Session）
         if (Session["info"] != null)
         {
             cookies = (HttpCookie)Session["info"];
