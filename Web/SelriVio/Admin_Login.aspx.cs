@@ -55,7 +55,6 @@ public partial class SelriVio_Admin_Login : System.Web.UI.Page
                         myinfo["password"] = Bll.Items.Tables[0].Rows[0]["PassWords"].ToString();
                         myinfo["purview"] = Bll.Items.Tables[0].Rows[0]["Purview"].ToString();
                         myinfo["maxup"] = Bll.Items.Tables[0].Rows[0]["UserMaxUp"].ToString();
-                        myinfo.Expires = DateTime.Now.AddMinutes(20);
                         Session["info"] = myinfo;//身份信息只存于服务器端
                         Response.Redirect("index.htm", false);
                     }

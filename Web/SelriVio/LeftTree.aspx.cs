@@ -38,7 +38,6 @@ public partial class SelriVio_LeftTree : System.Web.UI.Page
         HttpCookie myinfo = (HttpCookie)Session["info"];
         if (myinfo != null)
         {
-            myinfo.Expires = DateTime.Now.AddDays(-2);
             Session.Remove("info");
         }
         Response.Redirect("LeftTree.aspx");
