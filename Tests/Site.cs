@@ -41,9 +41,11 @@ public class Site : IDisposable
 		{
 			try
 			{
-				using (TcpClient client = new TcpClient("127.0.0.1", port)) return;
+				// a page, not only the port: nginx answers 502 until fastcgi-mono-server4 listens
+				using (WebClient client = new WebClient()) client.DownloadString(BaseUrl + "SelriVio/Admin_Login.aspx");
+				return;
 			}
-			catch (SocketException) { Thread.Sleep(500); }
+			catch (WebException) { Thread.Sleep(500); }
 		}
 		throw new Exception("the site did not start");
 	}
