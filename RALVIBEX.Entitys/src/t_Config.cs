@@ -13,8 +13,7 @@ namespace RALVIBEX.Entitys
         }
 
         /// <summary>
-        /// These constants hold the column names, but GetObject uses its own string literals.
-        /// Renaming a column means changing both places.
+        /// Column names GetObject looks up.
         /// </summary>
         public const string F_Close_Reason = "Close_Reason";
         public const string F_EnableUploadFile = "EnableUploadFile";
@@ -218,94 +217,79 @@ namespace RALVIBEX.Entitys
         /// </summary>
         public static object GetObject(System.Data.IDataReader IDataReader)
         {
-            RALVIBEX.Entitys.t_Config t_Config = new RALVIBEX.Entitys.t_Config();
+            t_Config model = new t_Config();
             // Each field is copied only when the column holds a value. On NULL the field keeps its
             // default: null for strings, false for bools and 0 for ints. A row that is all NULL
             // therefore yields an empty record rather than an error. Every column named here must
             // be in the result set, because asking the reader for a missing column throws instead
             // of returning null.
-            bool flag = IDataReader["Close_Reason"] != null && IDataReader["Close_Reason"] != System.DBNull.Value;
-            if (flag)
+            if (IDataReader[F_Close_Reason] != null && IDataReader[F_Close_Reason] != System.DBNull.Value)
             {
-                t_Config.Close_Reason = (string)IDataReader["Close_Reason"];
+                model.Close_Reason = (string)IDataReader[F_Close_Reason];
             }
-            flag = (IDataReader["EnableUploadFile"] != null && IDataReader["EnableUploadFile"] != System.DBNull.Value);
-            if (flag)
+            if (IDataReader[F_EnableUploadFile] != null && IDataReader[F_EnableUploadFile] != System.DBNull.Value)
             {
                 // This is an unboxing cast, so the column must come back as a boolean, such as a
                 // SQL bit. An integer column holding 0 or 1 throws InvalidCastException here. The
                 // same rule applies to LinkType and Web_Site.
-                t_Config.EnableUploadFile = (bool)IDataReader["EnableUploadFile"];
+                model.EnableUploadFile = (bool)IDataReader[F_EnableUploadFile];
             }
-            flag = (IDataReader["ID"] != null && IDataReader["ID"] != System.DBNull.Value);
-            if (flag)
+            if (IDataReader[F_ID] != null && IDataReader[F_ID] != System.DBNull.Value)
             {
                 // The column must come back as a 32-bit int. A bigint, smallint or tinyint column
                 // throws InvalidCastException even when its value fits. MailObject follows the
                 // same rule.
-                t_Config.ID = (int)IDataReader["ID"];
+                model.ID = (int)IDataReader[F_ID];
             }
-            flag = (IDataReader["LinkType"] != null && IDataReader["LinkType"] != System.DBNull.Value);
-            if (flag)
+            if (IDataReader[F_LinkType] != null && IDataReader[F_LinkType] != System.DBNull.Value)
             {
-                t_Config.LinkType = (bool)IDataReader["LinkType"];
+                model.LinkType = (bool)IDataReader[F_LinkType];
             }
-            flag = (IDataReader["LockIP"] != null && IDataReader["LockIP"] != System.DBNull.Value);
-            if (flag)
+            if (IDataReader[F_LockIP] != null && IDataReader[F_LockIP] != System.DBNull.Value)
             {
-                t_Config.LockIP = (string)IDataReader["LockIP"];
+                model.LockIP = (string)IDataReader[F_LockIP];
             }
-            flag = (IDataReader["MailObject"] != null && IDataReader["MailObject"] != System.DBNull.Value);
-            if (flag)
+            if (IDataReader[F_MailObject] != null && IDataReader[F_MailObject] != System.DBNull.Value)
             {
-                t_Config.MailObject = (int)IDataReader["MailObject"];
+                model.MailObject = (int)IDataReader[F_MailObject];
             }
-            flag = (IDataReader["MailServer"] != null && IDataReader["MailServer"] != System.DBNull.Value);
-            if (flag)
+            if (IDataReader[F_MailServer] != null && IDataReader[F_MailServer] != System.DBNull.Value)
             {
-                t_Config.MailServer = (string)IDataReader["MailServer"];
+                model.MailServer = (string)IDataReader[F_MailServer];
             }
-            flag = (IDataReader["MailServerPassWord"] != null && IDataReader["MailServerPassWord"] != System.DBNull.Value);
-            if (flag)
+            if (IDataReader[F_MailServerPassWord] != null && IDataReader[F_MailServerPassWord] != System.DBNull.Value)
             {
-                t_Config.MailServerPassWord = (string)IDataReader["MailServerPassWord"];
+                model.MailServerPassWord = (string)IDataReader[F_MailServerPassWord];
             }
-            flag = (IDataReader["MailServerUserName"] != null && IDataReader["MailServerUserName"] != System.DBNull.Value);
-            if (flag)
+            if (IDataReader[F_MailServerUserName] != null && IDataReader[F_MailServerUserName] != System.DBNull.Value)
             {
-                t_Config.MailServerUserName = (string)IDataReader["MailServerUserName"];
+                model.MailServerUserName = (string)IDataReader[F_MailServerUserName];
             }
-            flag = (IDataReader["Site_Profession"] != null && IDataReader["Site_Profession"] != System.DBNull.Value);
-            if (flag)
+            if (IDataReader[F_Site_Profession] != null && IDataReader[F_Site_Profession] != System.DBNull.Value)
             {
-                t_Config.Site_Profession = (string)IDataReader["Site_Profession"];
+                model.Site_Profession = (string)IDataReader[F_Site_Profession];
             }
-            flag = (IDataReader["SiteAbout"] != null && IDataReader["SiteAbout"] != System.DBNull.Value);
-            if (flag)
+            if (IDataReader[F_SiteAbout] != null && IDataReader[F_SiteAbout] != System.DBNull.Value)
             {
-                t_Config.SiteAbout = (string)IDataReader["SiteAbout"];
+                model.SiteAbout = (string)IDataReader[F_SiteAbout];
             }
-            flag = (IDataReader["SiteKey"] != null && IDataReader["SiteKey"] != System.DBNull.Value);
-            if (flag)
+            if (IDataReader[F_SiteKey] != null && IDataReader[F_SiteKey] != System.DBNull.Value)
             {
-                t_Config.SiteKey = (string)IDataReader["SiteKey"];
+                model.SiteKey = (string)IDataReader[F_SiteKey];
             }
-            flag = (IDataReader["SiteName"] != null && IDataReader["SiteName"] != System.DBNull.Value);
-            if (flag)
+            if (IDataReader[F_SiteName] != null && IDataReader[F_SiteName] != System.DBNull.Value)
             {
-                t_Config.SiteName = (string)IDataReader["SiteName"];
+                model.SiteName = (string)IDataReader[F_SiteName];
             }
-            flag = (IDataReader["UpFileType"] != null && IDataReader["UpFileType"] != System.DBNull.Value);
-            if (flag)
+            if (IDataReader[F_UpFileType] != null && IDataReader[F_UpFileType] != System.DBNull.Value)
             {
-                t_Config.UpFileType = (string)IDataReader["UpFileType"];
+                model.UpFileType = (string)IDataReader[F_UpFileType];
             }
-            flag = (IDataReader["Web_Site"] != null && IDataReader["Web_Site"] != System.DBNull.Value);
-            if (flag)
+            if (IDataReader[F_Web_Site] != null && IDataReader[F_Web_Site] != System.DBNull.Value)
             {
-                t_Config.Web_Site = (bool)IDataReader["Web_Site"];
+                model.Web_Site = (bool)IDataReader[F_Web_Site];
             }
-            return t_Config;
+            return model;
         }
     }
 }
