@@ -47,8 +47,7 @@ namespace RALVIBEX.Dal
 
             public override string GetFilter()
             {
-                string fmt ="";
-                fmt = "{0}=@{0}";
+                string fmt = "{0}=@{0}";
                 return string.Format(fmt, "ID", this.Sn);
             }
 

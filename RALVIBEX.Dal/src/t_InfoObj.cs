@@ -55,8 +55,7 @@ namespace RALVIBEX.Dal
 
             public override string GetFilter()
             {
-                string fmt ="";
-                fmt = "{0}=@{0}";
+                string fmt = "{0}=@{0}";
                 // Yields "Sn=@Sn". Sn reaches the command only as the parameter, whose name must
                 // stay "@Sn".
                 return string.Format(fmt, "Sn", this.Sn);

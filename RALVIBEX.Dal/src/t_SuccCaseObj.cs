@@ -45,8 +45,7 @@ namespace RALVIBEX.Dal
 
             public override string GetFilter()
             {
-                string fmt ="";
-                fmt = "{0}=@{0}";
+                string fmt = "{0}=@{0}";
                 // Yields "Sn=@Sn", and the Sn value reaches the command only through the parameter
                 // below.
                 return string.Format(fmt, "Sn", this.Sn);
