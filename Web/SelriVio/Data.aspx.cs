@@ -367,7 +367,7 @@ public partial class SelriVio_Admin_Data : System.Web.UI.Page
     private string GetTypeName(string fileName)
     {
         FileInfomation pIinfo = new FileInfomation();
-        GetFileInfo(fileName, 128, ref pIinfo, Marshal.SizeOf(pIinfo), 1024);
+        GetFileInfo(fileName, (int)FileAttributeFlags.FILE_ATTRIBUTE_NORMAL, ref pIinfo, Marshal.SizeOf(pIinfo), (int)GetFileInfoFlags.SHGFI_TYPENAME);
         return pIinfo.szTypeName;
     }
 }
