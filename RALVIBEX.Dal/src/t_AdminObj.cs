@@ -15,9 +15,9 @@ namespace RALVIBEX.Dal
 		#region "SQL语句"
 		private const string SQL_SELECT = "SELECT * FROM Admin";
 		/// <summary>
-		/// This is an UPDATE of one column, not a select; QueryUPDATE_TEST fills it with PassWords.
+		/// QueryUPDATE_TEST fills the one column with PassWords.
 		/// </summary>
-		private const string SQL_SELECT_UPDATE_TEST = "UPDATE [Admin] SET {0}=@{0}";
+		private const string SQL_UPDATE_TEST = "UPDATE [Admin] SET {0}=@{0}";
 		private const string SQL_DELETE = "DELETE FROM Admin";
 		private const string SQL_ADD = "INSERT INTO [Admin]({0},{1},{2},{3},{4}) VALUES(@{0},@{1},@{2},@{3},@{4})";
 		private const string SQL_UPDATE_PASS = "UPDATE Admin SET {0}=@{0}";
@@ -158,7 +158,7 @@ namespace RALVIBEX.Dal
 			IDbCommand cmd = Driver.Command;
 			// This has the same effect as Update with "pass": only PassWords is set, limited by
 			// the filter.
-			cmd.CommandText = string.Format(SQL_SELECT_UPDATE_TEST,"PassWords");
+			cmd.CommandText = string.Format(SQL_UPDATE_TEST,"PassWords");
 			cmd.Parameters.Add(Driver.GetParameter("@PassWords",pEntitys.PassWords));
 			AddCommandFilter(cmd,filter);
 			return cmd;
