@@ -133,9 +133,7 @@ public partial class SelriVio_Admin_Case : System.Web.UI.Page
             string x_files = "";
             if (FileUpload1.HasFile)
             {
-                string contenttype = FileUpload1.PostedFile.ContentType;
-                if ((contenttype == "image/bmp" || contenttype == "image/gif" || contenttype == "image/pjpeg" || contenttype == "image/jpeg" || contenttype == "image/png")
-                    && Regex.IsMatch(FileUpload1.PostedFile.FileName, @"\.(bmp|gif|jpe?g|png)$", RegexOptions.IgnoreCase))//扩展名也须是图片
+                if (IsImageUpload())
                 {
                     string filename = FileUpload1.PostedFile.FileName;
                     string[] str = filename.Split('.');
@@ -192,9 +190,7 @@ public partial class SelriVio_Admin_Case : System.Web.UI.Page
             string x_files = "";
             if (FileUpload1.HasFile)
             {
-                string contenttype = FileUpload1.PostedFile.ContentType;
-                if ((contenttype == "image/bmp" || contenttype == "image/gif" || contenttype == "image/pjpeg" || contenttype == "image/jpeg" || contenttype == "image/png")
-                    && Regex.IsMatch(FileUpload1.PostedFile.FileName, @"\.(bmp|gif|jpe?g|png)$", RegexOptions.IgnoreCase))//扩展名也须是图片
+                if (IsImageUpload())
                 {
                     string filename = FileUpload1.PostedFile.FileName;
                     string[] str = filename.Split('.');
@@ -242,6 +238,13 @@ public partial class SelriVio_Admin_Case : System.Web.UI.Page
         {
             FunClass.Alart.ShowAlart(HttpContext.Current, "发生异常，操作失败！", FunClass.Alart.AlartState.error, "Admin_Case.aspx?action=");
         }
+    }
+    //上传的文件须是图片：类型与扩展名都须是图片
+    private bool IsImageUpload()
+    {
+        string contenttype = FileUpload1.PostedFile.ContentType;
+        return (contenttype == "image/bmp" || contenttype == "image/gif" || contenttype == "image/pjpeg" || contenttype == "image/jpeg" || contenttype == "image/png")
+            && Regex.IsMatch(FileUpload1.PostedFile.FileName, @"\.(bmp|gif|jpe?g|png)$", RegexOptions.IgnoreCase);
     }
     //删除指定的类型
     private void Del(string _str)
