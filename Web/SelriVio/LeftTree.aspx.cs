@@ -35,11 +35,7 @@ public partial class SelriVio_LeftTree : System.Web.UI.Page
     //按钮事件---------------------------------
     protected void lb_Out_Click(object sender, EventArgs e)
     {
-        HttpCookie myinfo = (HttpCookie)Session["info"];
-        if (myinfo != null)
-        {
-            Session.Remove("info");
-        }
+        Session.Remove("info");
         Response.Redirect("LeftTree.aspx");
     }
 }
